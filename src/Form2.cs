@@ -87,6 +87,7 @@ namespace RF_Setting_E22_
         ushort timer_counter = 0;
         RingBuff RX_fifo = new RingBuff(256);      //设置接收FIFO区缓冲空间大小为256字节。一次接收数据不超过256字节
         bool Listening = false;
+        static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
         public DataInterface()
         {
             serial_handler.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(serial_handler_DataReceived);
@@ -247,6 +248,11 @@ namespace RF_Setting_E22_
             while (timer_counter < 5)
             {
                 Application.DoEvents();
+                // Mono never raises DataReceived on Linux, so there the handler is called here.
+                if (IsMono && serial_handler.IsOpen && serial_handler.BytesToRead > 0)
+                {
+                    serial_handler_DataReceived(serial_handler, null);
+                }
                 if (Data_to_read() >= Bytes_to_read) 
                 {
                     timer.Enabled = false;

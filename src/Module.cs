@@ -198,7 +198,7 @@ namespace RF_Setting_E22_
                 {
                       {"Decimal Format，0 -- 65535", "十进制，0 -- 65535"},
                         {channelLimitEN, channelLimitCH},
-                        {"Decimal Format，0 -- 65535", "十进制，0 -- 255"},
+                        {"Decimal Format，0 -- 255", "十进制，0 -- 255"},
                         {"Decimal Format，0 -- 65535", "十进制，0 -- 65535"}
                 };
             return TextBox_Limit[order, lang];
@@ -298,7 +298,7 @@ namespace RF_Setting_E22_
         /// <summary>
         /// 支持的型号
         /// </summary>
-        public string[] ModulesType_enum = new string[] { "E22-400T22S", "E22-400T30S", "E22-230T22S", "E22-230T30S", "900-900T22S", "900-900T30S", "E90-DTU(400SL37)", "E90-DTU(230SL37)", "" };
+        public string[] ModulesType_enum = new string[] { "E22-400T22S", "E22-400T30S", "E22-230T22S", "E22-230T30S", "E22-900T22S", "E22-900T30S", "E90-DTU(400SL37)", "E90-DTU(230SL37)", "" };
         /// <summary>
         /// 支持频率
         /// </summary>
@@ -354,6 +354,8 @@ namespace RF_Setting_E22_
         public string[] Preset_button_Text = new string[] { "Param Reset", "恢复出厂设置" };
         public string[] Company_Lable = new string[] { "Copyright@ Contoso Radio Works", "本软件所属权归示例无线公司所有" };
         public string[] Link_Lable = new string[] { "Website：www.contoso.example", "官方网站：www.contoso.example" };
+        public string[] PortClosed_Text = new string[] { "Please open the port first", "请先打开串口" };
+        public string[] NoAnswer_Text = new string[] { "No answer from the module", "模块无应答" };
         /// <summary>
         /// 语言类别
         /// </summary>
