@@ -179,9 +179,9 @@ namespace RF_Setting_E22_
             if (serial_handler.IsOpen == true)
             {
                 while (Listening) Application.DoEvents();
-                // Closes only after the receive handler has cleared Listening, so the handler
-                // never reads from a closed port.
-                serial_handler.Close();
+                // The lock waits for a running receive handler; one that starts later finds the
+                // port closed and reads nothing.
+                lock (RX_fifo) serial_handler.Close();
             }
 
         }
@@ -212,14 +212,17 @@ namespace RF_Setting_E22_
         public bool Read_data(ref byte[] data, byte length)
         {
             // All or nothing: nothing is taken unless at least length bytes are already buffered.
-            if (RX_fifo.FIFO_GetSize() < length)
+            lock (RX_fifo)
             {
-                return false;
-            }
-            else
-            {
-                RX_fifo.FIFO_Read(ref data, length);
-                return true;
+                if (RX_fifo.FIFO_GetSize() < length)
+                {
+                    return false;
+                }
+                else
+                {
+                    RX_fifo.FIFO_Read(ref data, length);
+                    return true;
+                }
             }
         }
         /// <summary>
@@ -233,7 +236,7 @@ namespace RF_Setting_E22_
         }
         public void Discard_data()
         {
-            RX_fifo.FIFO_Discard_All();
+            lock (RX_fifo) RX_fifo.FIFO_Discard_All();
         }
 
         /// <summary>
@@ -271,18 +274,22 @@ namespace RF_Setting_E22_
         /// <param name="e"></param>
         void serial_handler_DataReceived(object sender, System.IO.Ports.SerialDataReceivedEventArgs e)
         {
-            // SerialPort raises DataReceived on a worker thread. Listening lets Close wait until
-            // this handler has finished.
-            Listening = true;
-            // Takes only the bytes counted now. Bytes that arrive later raise another event.
-            int bytes = serial_handler.BytesToRead;
-            byte[] buffer = new byte[bytes];
-            for (int i = 0; i < bytes; i++)
+            // SerialPort raises DataReceived on a worker thread. The lock on RX_fifo keeps Close,
+            // Discard_data and Read_data out while this handler runs.
+            lock (RX_fifo)
             {
-                buffer[i] = (byte)serial_handler.ReadByte();
+                if (serial_handler.IsOpen == false) return;
+                Listening = true;
+                // Takes only the bytes counted now. Bytes that arrive later raise another event.
+                int bytes = serial_handler.BytesToRead;
+                byte[] buffer = new byte[bytes];
+                for (int i = 0; i < bytes; i++)
+                {
+                    buffer[i] = (byte)serial_handler.ReadByte();
+                }
+                RX_fifo.FIFO_Write(buffer, (ushort)buffer.Length);
+                Listening = false;
             }
-            RX_fifo.FIFO_Write(buffer, (ushort)buffer.Length);
-            Listening = false;
         }
     }
 }

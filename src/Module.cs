@@ -287,7 +287,7 @@ namespace RF_Setting_E22_
         public string[] ChanbelRSSI_enum_EN = new string[] { "Disable", "Enable" };
         public string[] RelayEnable_enum_EN = new string[] { "Disable", "Enable" };
         public string[] TranslateMode_enum_EN = new string[] { "Normal", "Fixed" };
-        public string[] WorEnable_enum_EN = new string[] { "Translate", "Recieve" };
+        public string[] WorEnable_enum_EN = new string[] { "Recieve", "Translate" };
 
         public string[] LBT_enum_CH = new string[] { "关闭", "打开" };
         public string[] RSSI_enum_CH = new string[] { "关闭", "打开" };

@@ -99,7 +99,7 @@ namespace RF_Setting_E22_.Tests
             Pick("Language_comboBox", 0);
             Assert.Equal("Addres", Text("Addr_label"));
             Assert.Equal("Open Port", Text("SerialCtr_button"));
-            Assert.Equal("Recieve", Text("WorEnable_comboBox"));
+            Assert.Equal("Translate", Text("WorEnable_comboBox"));
             Pick("Language_comboBox", 1);
             Assert.Equal("模块地址", Text("Addr_label"));
             Assert.Equal("发送方", Text("WorEnable_comboBox"));
