@@ -96,17 +96,17 @@ namespace RF_Setting_E22_
         /// 获取型号
         /// </summary>
         /// <param name="name">设备名称</param>
-        /// <param name="num">频率代码</param>
+        /// <param name="frequency">频率代码</param>
         /// <param name="power">功率代码</param>
         /// <returns></returns>
-        public string GetModelsType(ushort name, int num, int power)
+        public string GetModelsType(ushort name, int frequency, int power)
         {
             
-        // num is 1-based into Frequency_enum, so num 4 reads "433MHz". num 0 or above 11 throws. A
+        // frequency is 1-based into Frequency_enum, so 4 reads "433MHz". 0 or above 11 throws. A
         // power other than 22 or 30 falls through to the empty last entry.
         if (name == 0x22)
         {
-            if (Frequency_enum[num -1] == "433MHz" || Frequency_enum[num - 1] == "400MHz")
+            if (Frequency_enum[frequency - 1] == "433MHz" || Frequency_enum[frequency - 1] == "400MHz")
             {
                 if (22 == power)
                 {
@@ -117,7 +117,7 @@ namespace RF_Setting_E22_
                     return ModulesType_enum[1];
                 }
             }
-            else if (Frequency_enum[num - 1] == "230MHz")
+            else if (Frequency_enum[frequency - 1] == "230MHz")
             {
                 if (22 == power)
                 {
@@ -128,7 +128,7 @@ namespace RF_Setting_E22_
                     return ModulesType_enum[3];
                 }
             }
-            else if (Frequency_enum[num - 1] == "900MHz")
+            else if (Frequency_enum[frequency - 1] == "900MHz")
             {
                 if (22 == power)
                 {
@@ -143,11 +143,11 @@ namespace RF_Setting_E22_
         // For this name the power argument is not consulted.
         if (name == 0x90)
         {
-            if (Frequency_enum[num - 1] == "433MHz" || Frequency_enum[num - 1] == "400MHz")
+            if (Frequency_enum[frequency - 1] == "433MHz" || Frequency_enum[frequency - 1] == "400MHz")
             {
                 return ModulesType_enum[6];
             }
-            else if (Frequency_enum[num - 1] == "230MHz")
+            else if (Frequency_enum[frequency - 1] == "230MHz")
             {
                 return ModulesType_enum[7];
             }
