@@ -115,7 +115,7 @@ namespace RF_Setting_E22_
         /// <returns></returns>
         System.IO.Ports.Parity ParityGet(String paritystr)
         {
-            System.IO.Ports.Parity paritys = System.IO.Ports.Parity.None; ;
+            System.IO.Ports.Parity paritys = System.IO.Ports.Parity.None;
             // Any string other than "None", "Even" or "Odd" falls back to no parity.
             if (paritystr == "None")
             {
@@ -232,7 +232,7 @@ namespace RF_Setting_E22_
         public byte Data_to_read()
         {
             // The byte cast keeps the low 8 bits of the size.
-            return (byte)(RX_fifo.FIFO_GetSize());
+            return (byte)RX_fifo.FIFO_GetSize();
         }
         public void Discard_data()
         {

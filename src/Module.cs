@@ -162,8 +162,6 @@ namespace RF_Setting_E22_
 
         public string EnumStrGet(TextBoxEnum value, byte lan)
         {
-            byte order = (byte)(value);
-            byte lang = lan;
             // Substring(4, 3) needs at least 7 characters. "E22-400T22S" gives "400", while
             // "E90-DTU(400SL37)" gives "DTU" and falls to the 0 -- 83 default.
             if (E22.deviceModelsType == "")
@@ -201,7 +199,7 @@ namespace RF_Setting_E22_
                         {"Decimal Format，0 -- 255", "十进制，0 -- 255"},
                         {"Decimal Format，0 -- 65535", "十进制，0 -- 65535"}
                 };
-            return TextBox_Limit[order, lang];
+            return TextBox_Limit[(int)value, lan];
         }
 
         /// <summary>
@@ -221,7 +219,7 @@ namespace RF_Setting_E22_
             // Parity is 2 bits, so UartParity_enum has four entries. Value 3 shows as 8N1 like
             // value 0.
             UartParity = (byte)((buff[6] >> 3) & 3);
-            AirRate = (byte)((buff[6] >> 0) & (7));
+            AirRate = (byte)((buff[6] >> 0) & 7);
             // Byte 7: bits 7-6 packet size, bit 5 channel RSSI, bits 1-0 power. Bits 4-2 are not
             // kept, and the reverse conversion writes them as 0.
             PacketLen = (byte)((buff[7] >> 6) & 3);
@@ -234,9 +232,9 @@ namespace RF_Setting_E22_
             RelayEnable = (byte)((buff[9] >> 5) & 1);
             LBT = (byte)((buff[9] >> 4) & 1);
             WorEnable = (byte)((buff[9] >> 3) & 1);
-            WOR = (byte)(((buff[9] >> 0) & 7));
-            KeysH = (byte)(buff[10]);
-            KeysL = (byte)(buff[11]);
+            WOR = (byte)((buff[9] >> 0) & 7);
+            KeysH = buff[10];
+            KeysL = buff[11];
         }
         /// <summary>
         /// Builds the same 12-byte layout the parser reads, so buff needs at least 12 bytes.
@@ -252,12 +250,12 @@ namespace RF_Setting_E22_
             // Values are shifted without masking, and a value wider than its field spills into its
             // neighbours. Keep rates and WOR within 0-7, parity, packet size and power within 0-3,
             // and flags within 0-1.
-            buff[6] = (byte)((UartRate << 5) | (UartParity << 3) | (AirRate));
-            buff[7] = (byte)((PacketLen << 6) | (ChannelRSSI << 5) | (Power));
-            buff[8] = ((Channel));
+            buff[6] = (byte)((UartRate << 5) | (UartParity << 3) | AirRate);
+            buff[7] = (byte)((PacketLen << 6) | (ChannelRSSI << 5) | Power);
+            buff[8] = Channel;
             buff[9] = (byte)((RSSI << 7) | (TranslateMode << 6) | (RelayEnable << 5) | (LBT << 4) | (WorEnable << 3) | (WOR << 0));
-            buff[10] = (byte)(KeysH);
-            buff[11] = (byte)(KeysL);
+            buff[10] = KeysH;
+            buff[11] = KeysL;
         }
 
         /// <summary>
