@@ -57,12 +57,12 @@ namespace RF_Setting_E22_
             Company_label.Text = module.Company_Lable[lan];
             Link_label.Text = module.Link_Lable[lan];
             SerialCtr_buttonTextSet();
-            ListSet(LBT_comboBox, lan == 0 ? module.LBT_enum_EN : module.LBT_enum_CH);
-            ListSet(RSSI_comboBox, lan == 0 ? module.RSSI_enum_EN : module.RSSI_enum_CH);
-            ListSet(ChannelRSSI_comboBox, lan == 0 ? module.ChanbelRSSI_enum_EN : module.ChanbelRSSI_enum_CH);
-            ListSet(RelayEnable_comboBox, lan == 0 ? module.RelayEnable_enum_EN : module.RelayEnable_enum_CH);
-            ListSet(TranslateMode_comboBox, lan == 0 ? module.TranslateMode_enum_EN : module.TranslateMode_enum_CH);
-            ListSet(WorEnable_comboBox, lan == 0 ? module.WorEnable_enum_EN : module.WorEnable_enum_CH);
+            ListSet(LBT_comboBox, lan == (byte)Module.Language.English ? module.LBT_enum_EN : module.LBT_enum_CH);
+            ListSet(RSSI_comboBox, lan == (byte)Module.Language.English ? module.RSSI_enum_EN : module.RSSI_enum_CH);
+            ListSet(ChannelRSSI_comboBox, lan == (byte)Module.Language.English ? module.ChanbelRSSI_enum_EN : module.ChanbelRSSI_enum_CH);
+            ListSet(RelayEnable_comboBox, lan == (byte)Module.Language.English ? module.RelayEnable_enum_EN : module.RelayEnable_enum_CH);
+            ListSet(TranslateMode_comboBox, lan == (byte)Module.Language.English ? module.TranslateMode_enum_EN : module.TranslateMode_enum_CH);
+            ListSet(WorEnable_comboBox, lan == (byte)Module.Language.English ? module.WorEnable_enum_EN : module.WorEnable_enum_CH);
             HintSet();
         }
 
@@ -198,10 +198,10 @@ namespace RF_Setting_E22_
         private void Write_Param_button_Click(object sender, EventArgs e)
         {
             int addr, netid, channel, keys;
-            if (TextBoxGet(AddrSet_textBox, Module.TextBoxEnum.AddrSet_Order, module.Addr_lable, 65535, out addr) == false
-                || TextBoxGet(NETIDSet_textBox, Module.TextBoxEnum.NETIDSet_Order, module.NETID_lable, 255, out netid) == false
-                || TextBoxGet(ChannelSet_textBox, Module.TextBoxEnum.ChannelSet_Order, module.Channel_lable, 255, out channel) == false
-                || TextBoxGet(KeysSet_textBox, Module.TextBoxEnum.KeysSet_Order, module.Keys_label, 65535, out keys) == false)
+            if (TextBoxGet(AddrSet_textBox, Module.TextBoxEnum.AddrSet_Order, module.Addr_lable, ushort.MaxValue, out addr) == false
+                || TextBoxGet(NETIDSet_textBox, Module.TextBoxEnum.NETIDSet_Order, module.NETID_lable, byte.MaxValue, out netid) == false
+                || TextBoxGet(ChannelSet_textBox, Module.TextBoxEnum.ChannelSet_Order, module.Channel_lable, byte.MaxValue, out channel) == false
+                || TextBoxGet(KeysSet_textBox, Module.TextBoxEnum.KeysSet_Order, module.Keys_label, ushort.MaxValue, out keys) == false)
             {
                 return;
             }

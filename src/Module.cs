@@ -368,9 +368,9 @@ namespace RF_Setting_E22_
         }
 
         /// <summary>
-        /// Starts at 1, which selects Chinese.
+        /// Starts in Chinese.
         /// </summary>
-        public byte LanguageFlag = 1;
+        public byte LanguageFlag = (byte)Language.Chinese;
         /// <summary>
         /// 输入框内容
         /// </summary>
