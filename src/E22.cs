@@ -59,7 +59,7 @@ namespace RF_Setting_E22_
             SerialCtr_buttonTextSet();
             ListSet(LBT_comboBox, lan == (byte)Module.Language.English ? module.LBT_enum_EN : module.LBT_enum_CH);
             ListSet(RSSI_comboBox, lan == (byte)Module.Language.English ? module.RSSI_enum_EN : module.RSSI_enum_CH);
-            ListSet(ChannelRSSI_comboBox, lan == (byte)Module.Language.English ? module.ChanbelRSSI_enum_EN : module.ChanbelRSSI_enum_CH);
+            ListSet(ChannelRSSI_comboBox, lan == (byte)Module.Language.English ? module.ChannelRSSI_enum_EN : module.ChannelRSSI_enum_CH);
             ListSet(RelayEnable_comboBox, lan == (byte)Module.Language.English ? module.RelayEnable_enum_EN : module.RelayEnable_enum_CH);
             ListSet(TranslateMode_comboBox, lan == (byte)Module.Language.English ? module.TranslateMode_enum_EN : module.TranslateMode_enum_CH);
             ListSet(WorEnable_comboBox, lan == (byte)Module.Language.English ? module.WorEnable_enum_EN : module.WorEnable_enum_CH);
@@ -180,7 +180,7 @@ namespace RF_Setting_E22_
             {
                 return;
             }
-            module.CovertBuffToByteParam(buff);
+            module.ConvertBuffToByteParam(buff);
             ParamShow();
         }
 
@@ -230,14 +230,14 @@ namespace RF_Setting_E22_
         void ParamWrite()
         {
             byte[] buff = new byte[12];
-            module.CovertByteParamToBuff(ref buff);
+            module.ConvertByteParamToBuff(ref buff);
             if (Ask(buff, ref buff, 12) == false)
             {
                 return;
             }
-            module.CovertBuffToByteParam(buff);
+            module.ConvertBuffToByteParam(buff);
             ParamShow();
-            Status_label.Text = module.ParamToSring();
+            Status_label.Text = module.ParamToString();
         }
 
         // 恢复出厂设置：9600bps，WOR周期2000ms，默认空中速率和信道，其余为0

@@ -206,7 +206,7 @@ namespace RF_Setting_E22_
         /// 解析返回参数
         /// </summary>
         /// <param name="buff"></param>
-        public void CovertBuffToByteParam(byte[] buff)
+        public void ConvertBuffToByteParam(byte[] buff)
         {
             // Bytes 0-2 are a header and the fields start at index 3, so buff needs at least 12
             // bytes.
@@ -239,7 +239,7 @@ namespace RF_Setting_E22_
         /// <summary>
         /// Builds the same 12-byte layout the parser reads, so buff needs at least 12 bytes.
         /// </summary>
-        public void CovertByteParamToBuff(ref byte[] buff)
+        public void ConvertByteParamToBuff(ref byte[] buff)
         {
             buff[0] = 0xC0;
             buff[1] = 0x00;
@@ -262,11 +262,11 @@ namespace RF_Setting_E22_
         /// Gives the 12 bytes as lowercase hex with a leading space, e.g. " 0xc0 0x00 0x09 ...".
         /// PadLeft turns 0x5 into "05".
         /// </summary>
-        public string ParamToSring()
+        public string ParamToString()
         {
             string p = "";
             byte[] arr = new byte[12];
-            CovertByteParamToBuff(ref arr);
+            ConvertByteParamToBuff(ref arr);
             for (byte i = 0; i < arr.Length; i++)
             {
                 p = p + " 0x" + Convert.ToString(arr[i], 16).PadLeft(2, '0');
@@ -282,14 +282,14 @@ namespace RF_Setting_E22_
         /// arrays are chosen by language.
         /// </summary>
         public string[] RSSI_enum_EN = new string[] { "Disable", "Enable" };
-        public string[] ChanbelRSSI_enum_EN = new string[] { "Disable", "Enable" };
+        public string[] ChannelRSSI_enum_EN = new string[] { "Disable", "Enable" };
         public string[] RelayEnable_enum_EN = new string[] { "Disable", "Enable" };
         public string[] TranslateMode_enum_EN = new string[] { "Normal", "Fixed" };
         public string[] WorEnable_enum_EN = new string[] { "Recieve", "Translate" };
 
         public string[] LBT_enum_CH = new string[] { "关闭", "打开" };
         public string[] RSSI_enum_CH = new string[] { "关闭", "打开" };
-        public string[] ChanbelRSSI_enum_CH = new string[] { "关闭", "打开" };
+        public string[] ChannelRSSI_enum_CH = new string[] { "关闭", "打开" };
         public string[] RelayEnable_enum_CH = new string[] { "关闭", "打开" };
         public string[] TranslateMode_enum_CH = new string[] { "透传", "定点" };
         public string[] WorEnable_enum_CH = new string[] { "接收方", "发送方" };

@@ -263,10 +263,10 @@ namespace RF_Setting_E22_.Tests
         public void FrameLayoutFollowsTheModuleComments()
         {
             var module = new Module();
-            module.CovertBuffToByteParam(new byte[] { 0xC1, 0x00, 0x09, 0x04, 0xD2, 7, 0x62, 0xE2, 10, 0xFB, 1, 2 });
+            module.ConvertBuffToByteParam(new byte[] { 0xC1, 0x00, 0x09, 0x04, 0xD2, 7, 0x62, 0xE2, 10, 0xFB, 1, 2 });
             Assert.Equal(new byte[] { 3, 0, 2, 3, 1, 2, 1, 1, 1, 1, 1, 3 }, new[] { module.UartRate, module.UartParity, module.AirRate, module.PacketLen,
                 module.ChannelRSSI, module.Power, module.RSSI, module.TranslateMode, module.RelayEnable, module.LBT, module.WorEnable, module.WOR });
-            Assert.Equal(" 0xc0 0x00 0x09 0x04 0xd2 0x07 0x62 0xe2 0x0a 0xfb 0x01 0x02", module.ParamToSring());
+            Assert.Equal(" 0xc0 0x00 0x09 0x04 0xd2 0x07 0x62 0xe2 0x0a 0xfb 0x01 0x02", module.ParamToString());
         }
     }
 }
